@@ -134,10 +134,15 @@ public class KNmPrenoTests : IDisposable
         string error;
         int errores;
         object owner = null;
+        // Un tiempo agotado no repite la llamada (el servidor pudo haberla ejecutado), pero inicia la sesión otra vez.
         PerderSesion();
+        COMException t = Assert.Throws<COMException>(() => kNmPreno.EjecutarSQL(new object[] { "SELECT 1" }, out datos, out error));
+        Assert.Contains("System.TimeoutException", t.Message);
         Assert.Equal(0, kNmPreno.EjecutarSQL(new object[] { "SELECT 1" }, out datos, out error));
         Assert.Equal(new object[] { "SELECT 1" }, (object[])datos);
         PerderSesion();
+        t = Assert.Throws<COMException>(() => appServer.AS_ApplyUpdates("clientes", new byte[] { 1 }, 0, out errores, ref owner));
+        Assert.Contains("System.TimeoutException", t.Message);
         Assert.Equal(DBNull.Value, appServer.AS_ApplyUpdates("clientes", new byte[] { 1 }, 0, out errores, ref owner));
         PerderSesion();
         COMException e = Assert.Throws<COMException>(() => kNmPreno.Generic(new object[] { "a" }, out datos));

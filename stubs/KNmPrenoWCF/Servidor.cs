@@ -16,7 +16,7 @@ namespace KNmPrenoWCF
         public static ServiceHost Abrir(int puerto)
         {
             ServiceHost host = new ServiceHost(typeof(Servidor));
-            host.AddServiceEndpoint(typeof(IKNmPrenoWCF), new NetTcpBinding(SecurityMode.None), "net.tcp://localhost:" + puerto + "/KNmPrenoWCF");
+            host.AddServiceEndpoint(typeof(IKNmPrenoWCF), new NetTcpBinding(), "net.tcp://localhost:" + puerto + "/KNmPrenoWCF");
             host.Open();
             return host;
         }

@@ -56,11 +56,10 @@ namespace KNmPrenoBD
                 resultado = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
                 return resultado == null ? DBNull.Value : resultado;
             }
-            catch (TimeoutException)
+            catch (TimeoutException tEx)
             {
                 InicializaServer();
-                resultado = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                return resultado == null ? DBNull.Value : resultado;
+                throw new COMException(tEx.GetType().FullName + " " + Message);
             }
             catch (Exception e11)
             {
@@ -470,16 +469,10 @@ namespace KNmPrenoBD
                  pDataOUT = outValue;
                  return iRetorno;
              }
-             catch (TimeoutException)
+             catch (TimeoutException TEx)
              {
                  InicializaServer();
-                 object[] Param = (object[])pDataIN;
-                 object[] outValue;
-
-                 int iRetorno;
-                 iRetorno = com.EjecutarSQL(Param, out outValue, out pStError);
-                 pDataOUT = outValue;
-                 return iRetorno;
+                 throw new COMException(TEx.GetType().FullName + "  " + Message);
              }
              catch (Exception E3)
              {

@@ -9,7 +9,7 @@ namespace KactusDiscovery
 
         public ServiceWrapper(string server, string port)
         {
-            ChannelFactory<T> factory = new ChannelFactory<T>(new NetTcpBinding(SecurityMode.None),
+            ChannelFactory<T> factory = new ChannelFactory<T>(new NetTcpBinding(),
                 new EndpointAddress("net.tcp://" + server + ":" + port + "/" + typeof(T).Name.Substring(1)));
             Channel = factory.CreateChannel();
         }
