@@ -61,9 +61,9 @@ namespace KNmPrenoBD
                 InicializaServer();
                 throw new COMException(tEx.GetType().FullName + " " + Message);
             }
-            catch (Exception e11)
+            catch (Exception e)
             {
-                throw new COMException(e11.GetType().FullName + e11.Message);
+                throw new COMException(e.GetType().FullName + e.Message);
             }
         }
 
@@ -167,9 +167,9 @@ namespace KNmPrenoBD
             {
                 throw new COMException(TEx.GetType().FullName + " " + Message);
             }
-            catch (Exception e25)
+            catch (Exception e)
             {
-                throw new COMException(e25.GetType().FullName + e25.Message);
+                throw new COMException(e.GetType().FullName + e.Message);
             }
         }
 
@@ -191,9 +191,9 @@ namespace KNmPrenoBD
             {
                 throw new COMException(TEx.GetType().FullName + " " + Message);
             }
-            catch (Exception e26)
+            catch (Exception e)
             {
-                throw new COMException(e26.GetType().FullName + e26.Message);
+                throw new COMException(e.GetType().FullName + e.Message);
             }
         }
 
@@ -215,9 +215,9 @@ namespace KNmPrenoBD
             {
                 throw new COMException(TEx.GetType().FullName + " " + Message);
             }
-            catch (Exception e28)
+            catch (Exception e)
             {
-                throw new COMException(e28.GetType().FullName + e28.Message);
+                throw new COMException(e.GetType().FullName + e.Message);
             }
         }
 
@@ -239,9 +239,9 @@ namespace KNmPrenoBD
             {
                 throw new COMException(TEx.GetType().FullName + " " + Message);
             }
-            catch (Exception e30)
+            catch (Exception e)
             {
-                throw new COMException(e30.GetType().FullName + e30.Message);
+                throw new COMException(e.GetType().FullName + e.Message);
             }
         }
 
@@ -258,9 +258,9 @@ namespace KNmPrenoBD
                 p_data_out = objParam;
                 return iRetorno;
             }
-            catch (FaultException E2)
+            catch (FaultException FEx)
             {
-                throw new COMException(E2.Message);
+                throw new COMException(FEx.Message);
             }
             catch (CommunicationException CEx)
             {
@@ -299,9 +299,9 @@ namespace KNmPrenoBD
                 pDataOUT = oRetorno;
                 return iRetorno;
             }
-            catch (FaultException E21)
+            catch (FaultException FEx)
             {
-                throw new COMException(E21.Message);
+                throw new COMException(FEx.Message);
             }
             catch (CommunicationException CEx)
             {
@@ -311,9 +311,9 @@ namespace KNmPrenoBD
             {
                 throw new COMException(TEx.GetType().FullName + Message);
             }
-            catch (Exception E2)
+            catch (Exception e)
             {
-                throw new COMException(E2.GetType().FullName + E2.Message);
+                throw new COMException(e.GetType().FullName + e.Message);
             }
         }
 
@@ -323,9 +323,9 @@ namespace KNmPrenoBD
             {
                 return com.BuscarFechaServidor();
             }
-            catch (FaultException E2)
+            catch (FaultException FEx)
             {
-                throw new COMException(E2.Message);
+                throw new COMException(FEx.Message);
             }
             catch (CommunicationException CEx)
             {
@@ -335,9 +335,9 @@ namespace KNmPrenoBD
             {
                 throw new COMException(TEx.GetType().FullName + "  " + Message);
             }
-            catch (Exception E3)
+            catch (Exception e)
             {
-                throw new COMException(E3.GetType().FullName + "  " + E3.Message);
+                throw new COMException(e.GetType().FullName + "  " + e.Message);
             }
         }
 
@@ -348,9 +348,9 @@ namespace KNmPrenoBD
             {
                 com.ActualizarSalidas(pStCodProg);
             }
-            catch (FaultException E2)
+            catch (FaultException FEx)
             {
-                throw new COMException(E2.Message);
+                throw new COMException(FEx.Message);
             }
             catch (CommunicationException CEx)
             {
@@ -360,9 +360,9 @@ namespace KNmPrenoBD
             {
                 throw new COMException(TEx.GetType().FullName + "  " + Message);
             }
-            catch (Exception E3)
+            catch (Exception e)
             {
-                throw new COMException(E3.GetType().FullName + "  " + E3.Message);
+                throw new COMException(e.GetType().FullName + "  " + e.Message);
             }
         }
         public void BuscarPathProgramaArreglo(object pArrPrograma, string pStParams, string pStTipUsua, string pStCodUsua, out object pDataOUT)
@@ -374,9 +374,9 @@ namespace KNmPrenoBD
                 com.BuscarPathProgramaArreglo(Param1, pStParams, pStTipUsua, pStCodUsua, out oRetorno);
                 pDataOUT = oRetorno;
             }
-            catch (FaultException E21)
+            catch (FaultException FEx)
             {
-                throw new COMException(E21.Message);
+                throw new COMException(FEx.Message);
             }
             catch (CommunicationException CEx)
             {
@@ -386,9 +386,9 @@ namespace KNmPrenoBD
             {
                 throw new COMException(TEx.GetType().FullName + "  " + Message);
             }
-            catch (Exception E3)
+            catch (Exception e)
             {
-                throw new COMException(E3.GetType().FullName + "  " + E3.Message);
+                throw new COMException(e.GetType().FullName + "  " + e.Message);
             }
         }
          public int GenerarRMT(object pDataIN)
@@ -400,9 +400,9 @@ namespace KNmPrenoBD
                 iRetorno = com.GenerarRMT(Param);
                 return iRetorno;
             }
-            catch (FaultException E30)
+            catch (FaultException FEx)
             {
-                throw new COMException(E30.Message);
+                throw new COMException(FEx.Message);
             }
             catch (CommunicationException CEx)
             {
@@ -412,9 +412,9 @@ namespace KNmPrenoBD
             {
                 throw new COMException(TEx.GetType().FullName + "  " + Message);
             }
-            catch (Exception E3)
+            catch (Exception e)
             {
-                throw new COMException(E3.GetType().FullName + "  " + E3.Message);
+                throw new COMException(e.GetType().FullName + "  " + e.Message);
             }
         }
 
@@ -425,9 +425,9 @@ namespace KNmPrenoBD
                  object[] Param = (object[])pDataIN;
                  com.AsignaEmpresa(Param);
              }
-             catch (FaultException E21)
+             catch (FaultException FEx)
              {
-                 throw new COMException(E21.Message);
+                 throw new COMException(FEx.Message);
              }
              catch (CommunicationException CEx)
              {
@@ -437,9 +437,9 @@ namespace KNmPrenoBD
              {
                  throw new COMException(TEx.GetType().FullName + "  " + Message);
              }
-             catch (Exception E3)
+             catch (Exception e)
              {
-                 throw new COMException(E3.GetType().FullName + "  " + E3.Message);
+                 throw new COMException(e.GetType().FullName + "  " + e.Message);
              }
          }
          public int EjecutarSQL(object pDataIN, out object pDataOUT, out string pStError)
@@ -454,9 +454,9 @@ namespace KNmPrenoBD
                  pDataOUT = outValue;
                  return iRetorno;
              }
-             catch (FaultException E30)
+             catch (FaultException FEx)
              {
-                 throw new COMException(E30.Message);
+                 throw new COMException(FEx.Message);
              }
              catch (CommunicationException)
              {
@@ -474,9 +474,9 @@ namespace KNmPrenoBD
                  InicializaServer();
                  throw new COMException(TEx.GetType().FullName + "  " + Message);
              }
-             catch (Exception E3)
+             catch (Exception e)
              {
-                 throw new COMException(E3.GetType().FullName + "  " + E3.Message);
+                 throw new COMException(e.GetType().FullName + "  " + e.Message);
              }
          }
 
