@@ -7,7 +7,7 @@ namespace KNmPrenoBD
     public interface IKNmPreno
     {
         // Configurando el canal
-        void Set_Appserver(string valueA,string valueB);
+        void Set_Appserver(string server,string port);
      
 
         // Programas

@@ -21,8 +21,8 @@ namespace KNmPrenoBD
         private object g_data_in;
         private object g_data_out;
         private string g_Txterror;
-        private string g_valueA;
-        private string g_valueB;
+        private string g_server;
+        private string g_port;
 
         public KNmPreno()
         {
@@ -31,7 +31,7 @@ namespace KNmPrenoBD
 
         private void InicializaServer()
         {
-            Set_Appserver(g_valueA, g_valueB);
+            Set_Appserver(g_server, g_port);
             if (ProgramLogin(g_data_in, out g_data_out, out g_Txterror) == 1)
             {
                 throw new COMException(g_Txterror);
@@ -480,11 +480,11 @@ namespace KNmPrenoBD
              }
          }
 
-         public void Set_Appserver(string valueA, string valueB)
+         public void Set_Appserver(string server, string port)
          {
-             g_valueA = valueA;
-             g_valueB = valueB;
-             com = new KactusDiscovery.ServiceWrapper<IKNmPrenoWCF>(valueA,valueB).Channel;
+             g_server = server;
+             g_port = port;
+             com = new KactusDiscovery.ServiceWrapper<IKNmPrenoWCF>(server,port).Channel;
          }
         private void OnChannelFaulted(object sender, EventArgs e)
         {
