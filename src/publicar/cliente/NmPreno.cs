@@ -369,9 +369,8 @@ namespace KNmPrenoBD
         {
             try
             {
-                object[] Param1 = (object[])pArrPrograma;
                 object[] oRetorno;
-                com.BuscarPathProgramaArreglo(Param1, pStParams, pStTipUsua, pStCodUsua, out oRetorno);
+                com.BuscarPathProgramaArreglo((object[])pArrPrograma, pStParams, pStTipUsua, pStCodUsua, out oRetorno);
                 pDataOUT = oRetorno;
             }
             catch (FaultException FEx)
@@ -396,9 +395,7 @@ namespace KNmPrenoBD
             try
             {
                 object[] Param = (object[])pDataIN;
-                int iRetorno;
-                iRetorno = com.GenerarRMT(Param);
-                return iRetorno;
+                return com.GenerarRMT(Param);
             }
             catch (FaultException FEx)
             {
